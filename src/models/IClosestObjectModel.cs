@@ -1,0 +1,8 @@
+namespace gartador.theritual.models
+{
+	public interface IClosestObjectModel
+	{
+		int ClosestObjectID { get; set; }
+		bool HasClosestObject { get; }
+	}
+}

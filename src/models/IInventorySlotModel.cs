@@ -1,0 +1,9 @@
+using gartador.theritual.types;
+
+namespace gartador.theritual.models
+{
+	public interface IInventorySlotModel
+	{
+		ItemTypes? Item { get; set; }
+	}
+}

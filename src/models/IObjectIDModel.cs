@@ -1,0 +1,7 @@
+namespace gartador.theritual.models
+{
+	public interface IObjectIDModel
+	{
+		int GetNextID ();
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace gartador.theritual.models
+{
+	public interface IPlayerModel
+	{
+		Transform PlayerTransform { get; set; }
+	}
+}

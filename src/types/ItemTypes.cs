@@ -1,0 +1,11 @@
+namespace gartador.theritual.types
+{
+	public enum ItemTypes
+	{
+		Stick,
+		Bone,
+		Flower,
+		Berry,
+		Rock
+	}
+}
