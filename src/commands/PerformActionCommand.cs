@@ -31,7 +31,7 @@ namespace gartador.theritual.commands
 			// never built.
 			var itemTypeParam = inventorySlotModels.GetInventorySlotModel (-1).Item;
 			// The item may be null, meaning the slot holds nothing.
-			performActionSignal.Dispatch (closestObjectModel.ClosestObjectID, ActionType, itemTypeParam);
+			performActionSignal.Dispatch (closestObjectId, ActionType, itemTypeParam);
 		}
 
 	}

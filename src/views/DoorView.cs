@@ -35,9 +35,9 @@ namespace gartador.theritual.views
                 else
                 {
                     var distance = DoorAnimationCurve.Evaluate(t);
-                    // The offset is t times the curve value, e.g. t = 0.5 with a curve value of 2
-                    // lifts the door 1 unit.
-                    transform.position = initalPos + Vector2.up * t * distance;
+                    // The offset is doorMoveHeight times the curve value, e.g. a curve value of 0.5
+                    // lifts a 3 unit door 1.5 units.
+                    transform.position = initalPos + Vector2.up * doorMoveHeight * distance;
                 }
 
             }

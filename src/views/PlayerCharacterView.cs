@@ -69,7 +69,7 @@ namespace gartador.theritual.views
         {
             // Any move input cancels braking that is in progress.
             stopMoving = false;
-rigidBody.AddForce(Vector2.right * amount);
+            rigidBody.AddForce(Vector2.right * amount * MoveForce);
             CharacterAnimator.SetTrigger("Walk");
             // Negative amounts face the sprite left; zero or positive amounts face it right.
             CharacterSpriteRenderer.flipX = amount < 0.0f;
