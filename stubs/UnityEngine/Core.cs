@@ -197,7 +197,7 @@ namespace UnityEngine
         private static void Broadcast(List<MonoBehaviour> behaviours, string message)
         {
             foreach (var mb in behaviours)
-                if (mb.enabled && mb.started && !mb.gameObject.destroyed && mb.gameObject.components.Contains(mb))
+                if (mb.enabled && mb.started && mb.gameObject.components.Contains(mb))
                     Send(mb, message);
         }
 
