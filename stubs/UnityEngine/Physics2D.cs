@@ -59,11 +59,14 @@ namespace UnityEngine
             foreach (var a in colliders.Where(c => c.body != null))
                 foreach (var b in colliders.Where(c => c.body != a.body))
                 {
-                    if (now.Contains((b, a)) || (!a.isTrigger && !b.isTrigger && b.body != null) || !Touch(a, b))
+                    if (now.Contains((b, a)) || (!a.isTrigger && !b.isTrigger && b.body != null))
+                        continue;
+                    var depth = Depth(a, b);
+                    if (depth.x < 0f || depth.y < 0f)
                         continue;
                     now.Add((a, b));
                     if (!a.isTrigger && !b.isTrigger)
-                        PushOut(a, b);
+                        PushOut(a, b, depth);
                 }
 
             foreach (var pair in now.Where(p => !contacts.Contains(p) && !contacts.Contains((p.Item2, p.Item1))).ToList())
@@ -75,27 +78,26 @@ namespace UnityEngine
             contacts.UnionWith(now);
         }
 
-        private static bool Touch(Collider2D a, Collider2D b)
+        /// <summary>How deep two boxes overlap on each axis: both at least 0 when they overlap or touch.</summary>
+        private static Vector2 Depth(Collider2D a, Collider2D b)
         {
             var d = a.center - b.center;
-            return Math.Abs(d.x) <= (a.size.x + b.size.x) / 2f && Math.Abs(d.y) <= (a.size.y + b.size.y) / 2f;
+            return new Vector2((a.size.x + b.size.x) / 2f - Math.Abs(d.x), (a.size.y + b.size.y) / 2f - Math.Abs(d.y));
         }
 
         /// <summary>Moves a's body out of b along the shallower axis and stops it on that axis.</summary>
-        private static void PushOut(Collider2D a, Collider2D b)
+        private static void PushOut(Collider2D a, Collider2D b, Vector2 depth)
         {
             var d = a.center - b.center;
-            var depthX = (a.size.x + b.size.x) / 2f - Math.Abs(d.x);
-            var depthY = (a.size.y + b.size.y) / 2f - Math.Abs(d.y);
             var body = a.body;
-            if (depthX < depthY)
+            if (depth.x < depth.y)
             {
-                body.transform.position += new Vector3(d.x < 0f ? -depthX : depthX, 0f, 0f);
+                body.transform.position += new Vector3(d.x < 0f ? -depth.x : depth.x, 0f, 0f);
                 body.velocity.x = 0f;
             }
             else
             {
-                body.transform.position += new Vector3(0f, d.y < 0f ? -depthY : depthY, 0f);
+                body.transform.position += new Vector3(0f, d.y < 0f ? -depth.y : depth.y, 0f);
                 body.velocity.y = 0f;
             }
         }
